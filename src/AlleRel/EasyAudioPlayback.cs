@@ -14,16 +14,15 @@ namespace AlleRel
             // allocation yields null, modNew is skipped and pInner stays null.
             EasyAudio* memory = (EasyAudio*)EasyAudioNative.modAlloc(8u);
             bool initialized = false;
-            EasyAudio* inner;
             try
             {
                 if (memory != null)
                 {
-                    inner = EasyAudioNative.modNew(memory);
+                    pInner = EasyAudioNative.modNew(memory);
                 }
                 else
                 {
-                    inner = null;
+                    pInner = null;
                 }
                 // This line is reached only if modNew returns. If it throws, the flag stays false
                 // and the finally block frees the raw memory so it is not leaked.
@@ -36,7 +35,6 @@ namespace AlleRel
                     EasyAudioNative.modDel(memory);
                 }
             }
-            pInner = inner;
         }
 
         private unsafe void ReleaseInner()
