@@ -1,7 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 
 namespace AlleRel
 {
@@ -70,8 +67,7 @@ namespace AlleRel
             EasyAudioNative.modStop_Wasapi_Output(pInner);
         }
 
-        [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             // Both paths release the native object. The disposing flag changes nothing about
             // whether release happens.
